@@ -1,0 +1,150 @@
+using UnityEngine;
+
+/// <summary>
+/// Computes screen reference points in pixels through out parameters and logs them at Start.
+/// </summary>
+public class DSScreenManager : MonoBehaviour {
+
+	public enum OffSet{
+		none = 0,
+		Offset20,
+		Offset40,
+		Offset60,
+	}
+	public OffSet ofst;
+
+	public bool Offset;
+
+	public bool ThisOfject;
+
+	public int SWidth = Screen.width;
+	public int SHight = Screen.height;
+
+	// Use this for initialization
+	void Awake()
+	{
+
+	}
+	void Start () {
+
+		int SWid= 0;
+		int SHig= 0;
+
+		// Each call overwrites SWid and SHig, so each log must follow its own call.
+		ScreenSize (out SWid, out SHig);
+		Debug.Log ("ScreenSize:" +SWid +", "+ SHig);
+		ScreenCenter (out SWid, out SHig);
+		Debug.Log ("ScreenCenter:" +SWid +", "+ SHig);
+
+		ScreenCenterRight (out SWid, out SHig);
+		Debug.Log ("ScreenCenterRight:" +SWid +", "+ SHig);
+
+		ScreenCenterLeft (out SWid, out SHig);
+		Debug.Log ("ScreenCenterLeft:" +SWid +", "+ SHig);
+		ScreenTopCenter (out SWid, out SHig);
+		Debug.Log ("ScreenTopCenter:" +SWid +", "+ SHig);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	//スクリーンサイズ
+	void ScreenSize(out int O_SWidth, out int O_SHight)
+	{
+		O_SWidth = Screen.width;
+		O_SHight = Screen.height;
+
+	}                                                                                       
+
+	//右上
+	void ScreenTopRight(out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.width - Screen.height;
+		// y is always 0 here, which is the top row in GUI coordinates. Screen and Input space put
+		// 0 at the bottom.
+		double SY = Screen.height - Screen.height;
+		O_SWidth = (int)SX;
+		O_SHight = (int)SY;
+	}
+
+	//上中央
+	void ScreenTopCenter( out int O_SWidth, out int O_SHight)
+	{
+		// Integer division happens before the conversion to double, so odd sizes round down: a
+		// width of 1081 gives 540.
+		double SX = Screen.width / 2 ;
+		double SY = Screen.height - Screen.height;
+		O_SWidth = (int)SX;
+		O_SHight = (int)SY;
+	}
+
+	//左上
+	void ScreenTopLeft( out int O_SWidth, out int O_SHight)
+	{
+		double SX =  Screen.width ;
+		double SY = Screen.height - Screen.height;
+		O_SWidth = (int)SX;
+		O_SHight = (int)SY;
+	}
+
+	//右中央
+	void ScreenCenterRight(out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.height / 2;
+		O_SWidth = Screen.width - Screen.width;
+		O_SHight = (int)SX;
+
+	}
+
+	//中央
+	void ScreenCenter(out int O_SWidth, out int O_SHight)
+	{
+		// Both halves use integer division: 1080×1921 gives (540, 960).
+		double SX = Screen.width / 2;
+		double SY = Screen.height / 2;
+
+		O_SWidth = (int)SX;
+		O_SHight = (int)SY;
+	}
+
+	//左中央
+	void ScreenCenterLeft( out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.height / 2;
+		O_SWidth = Screen.width ;
+		O_SHight = (int)SX;
+
+	}
+
+	//右下
+	void ScreenBottomRight( out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.width ;
+		O_SWidth = (int)SX;
+		O_SHight = Screen.height ;
+
+	}
+
+	//下中央
+	void ScreenBottomCenter( out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.width / 2;
+		O_SWidth = (int)SX;
+		O_SHight = Screen.height;
+	}
+
+
+
+	//左下
+	void ScreenBottomLeft( out int O_SWidth, out int O_SHight)
+	{
+		double SX = Screen.width - Screen.width;
+		O_SWidth = (int)SX;
+		O_SHight = Screen.height ;
+	}
+
+
+
+}
