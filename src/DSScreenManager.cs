@@ -93,7 +93,7 @@ public class DSScreenManager : MonoBehaviour {
 	void ScreenCenterRight(out int O_SWidth, out int O_SHight)
 	{
 		double SX = Screen.height / 2;
-		O_SWidth = Screen.width - Screen.width;
+		O_SWidth = Screen.width ;
 		O_SHight = (int)SX;
 
 	}
@@ -113,7 +113,7 @@ public class DSScreenManager : MonoBehaviour {
 	void ScreenCenterLeft( out int O_SWidth, out int O_SHight)
 	{
 		double SX = Screen.height / 2;
-		O_SWidth = Screen.width ;
+		O_SWidth = Screen.width - Screen.width;
 		O_SHight = (int)SX;
 
 	}

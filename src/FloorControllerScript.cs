@@ -11,7 +11,7 @@ public class FloorControllerScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		script = GameObject.Find("script").GetComponent<GameScript>();
+		script = GameObject.Find("Scripts").GetComponent<GameScript>();
 	}
 	
 	// Update is called once per frame

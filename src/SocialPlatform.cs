@@ -15,6 +15,7 @@ public class SocialPlatform : MonoBehaviour {
 	void ProcessAuthentication(bool success) {
 		if (success) {
 			Debug.Log("認証完了、Achievementsをチェックしています");
+			Social.LoadAchievements(ProcessLoadedAchievements);
 			ILeaderboard lb = Social.CreateLeaderboard();  
 			// Must match the id in SendScore, or loaded and reported scores refer to different
 			// boards.
@@ -60,6 +61,13 @@ public class SocialPlatform : MonoBehaviour {
 
 	void ReportScore (long score, string leaderboardID) {
 		Debug.Log("Reporting score " + score + " on leaderboard " + leaderboardID);
+		Social.ReportScore(score, leaderboardID, result => {
+			if (result) {
+				Debug.Log("正常にスコアをレポート");
+			}
+			else
+				Debug.Log("スコアのレポート失敗");
+		});
 	}
 
 	
