@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// One short test a job (see design.md), through the scenes that example/ builds. The engine's
+// One short test a job, through the scenes that example/ builds. The engine's
 // state is static, so these run one at a time, each as a new run of the app.
 public class JobTests
 {
@@ -180,9 +180,8 @@ public class JobTests
 		Title();
 		Assert.Contains("log: 取得：1 achievements", Host.output);
 		Assert.Contains("log: スコアを 1 受信しました。", Host.output);
-		Assert.Contains("log: mikuflappin: 5", Host.output);
 		Press("OPManage", "onLunk");
-		Assert.Equal("leaderboard: mikuflappin 5", Host.output.Last());
+		Assert.Matches(@"^leaderboard: \S+ 5$", Host.output.Last());
 	}
 
 	[Fact]

@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		public static List<(string name, Action build)> scenes = new List<(string, Action)>();
 		public static Dictionary<string, Object> resources = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
-		public static List<GameObject> objects = new List<GameObject>();
+		internal static List<GameObject> objects = new List<GameObject>();
 		public static List<string> output = new List<string>();
 		public static string screen = "";
 		internal static List<Object> destroys = new List<Object>();
