@@ -3,6 +3,7 @@
 // then plays the game through and prints what happens.
 using System;
 using UnityEngine;
+using static Scenes;
 
 Scenes.Register();
 Application.LoadLevel(0);
@@ -27,13 +28,6 @@ Results();
 Press("TitleButton", "scene_change");
 Frames(2);
 Press("OPManage", "onLunk");
-
-static void Frames(int count)
-{
-	for (int i = 0; i < count; i++) Host.Frame();
-}
-
-static void Press(string button, string message) => GameObject.Find(button).SendMessage(message);
 
 static void Show() => Console.WriteLine("screen:\n" + Host.screen);
 
@@ -108,6 +102,14 @@ public static class Scenes
 		new GameObject("RePlay").AddComponent<OnRePlay>();
 		new GameObject("TitleButton").AddComponent<title>();
 	}
+
+	public static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++) Host.Frame();
+	}
+
+	/// <summary>Presses a scene's button: the message goes to the behaviours of the named object.</summary>
+	public static void Press(string button, string message) => GameObject.Find(button).SendMessage(message);
 
 	static void Box(GameObject owner, float x, float y, float width, float height)
 	{

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // One short test a job, through the scenes that example/ builds. The engine's
 // state is static, so these run one at a time, each as a new run of the app.
@@ -19,13 +20,6 @@ public class JobTests
 		PreviewLabs.PlayerPrefs.Folder = Directory.CreateTempSubdirectory().FullName;
 		Scenes.Register();
 	}
-
-	static void Frames(int count)
-	{
-		for (int i = 0; i < count; i++) Host.Frame();
-	}
-
-	static void Press(string button, string message) => GameObject.Find(button).SendMessage(message);
 
 	static int Count(string line) => Host.output.Count(l => l == line);
 
