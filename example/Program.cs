@@ -54,10 +54,9 @@ public static class Scenes
 		adMob.position = AdMob.Position.BOTTOM;
 		new GameObject("AdManager").AddComponent<AdManager>();
 		new GameObject("ImobileManager").AddComponent<ImobileManager>().TEST_MODE = true;
-		new GameObject("OPManage").AddComponent<OPManage>();
-		var social = new GameObject("SocialPlatform");
-		social.AddComponent<SocialPlatform>();
-		social.AddComponent<Social_SendScore>();
+		var opManage = new GameObject("OPManage");
+		opManage.AddComponent<OPManage>();
+		opManage.AddComponent<Social_SendScore>();
 		new GameObject("DSDebugMoniter").AddComponent<DSDebugMoniter>();
 		new GameObject("DSScreenManager").AddComponent<DSScreenManager>();
 		new GameObject("Tweet").AddComponent<Tweet>();
@@ -68,6 +67,11 @@ public static class Scenes
 
 	static void Game()
 	{
+		var floor = new GameObject("MoveFloor");
+		floor.transform.position = new Vector3(0, -7, 0);
+		floor.AddComponent<Renderer>();
+		floor.AddComponent<MoveFloor>();
+		Box(floor, 0, 0, 40, 1);
 		new GameObject("Scripts").AddComponent<GameScript>().guiSkin = new GUISkin();
 		var background = new GameObject("1 - Background w/ Obstacles");
 		var obstacle = Host.Prefab("Obstacle");
@@ -76,11 +80,6 @@ public static class Scenes
 		Box(obstacle, 0, 6.5f, 1, 10);
 		Box(obstacle, 0, -6.5f, 1, 10);
 		background.AddComponent<ObstacleControllerScript>().obstacleTransform = obstacle.transform;
-		var floor = new GameObject("MoveFloor");
-		floor.transform.position = new Vector3(0, -7, 0);
-		floor.AddComponent<Renderer>();
-		floor.AddComponent<MoveFloor>();
-		Box(floor, 0, 0, 40, 1);
 		var chain = new GameObject("Kusari");
 		chain.AddComponent<Renderer>();
 		chain.AddComponent<MoveKusari>();

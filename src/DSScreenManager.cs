@@ -17,13 +17,14 @@ public class DSScreenManager : MonoBehaviour {
 
 	public bool ThisOfject;
 
-	public int SWidth = Screen.width;
-	public int SHight = Screen.height;
+	public int SWidth;
+	public int SHight;
 
 	// Use this for initialization
 	void Awake()
 	{
-
+		SWidth = Screen.width;
+		SHight = Screen.height;
 	}
 	void Start () {
 
@@ -61,7 +62,7 @@ public class DSScreenManager : MonoBehaviour {
 	//右上
 	void ScreenTopRight(out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.width - Screen.height;
+		double SX = Screen.width;
 		// y is always 0 here, which is the top row in GUI coordinates. Screen and Input space put
 		// 0 at the bottom.
 		double SY = Screen.height - Screen.height;
@@ -83,7 +84,7 @@ public class DSScreenManager : MonoBehaviour {
 	//左上
 	void ScreenTopLeft( out int O_SWidth, out int O_SHight)
 	{
-		double SX =  Screen.width ;
+		double SX =  Screen.width - Screen.width;
 		double SY = Screen.height - Screen.height;
 		O_SWidth = (int)SX;
 		O_SHight = (int)SY;

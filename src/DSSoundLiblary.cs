@@ -104,7 +104,7 @@ public class DSSoundLiblary : MonoBehaviour {
 	}
 	void OnGUI()
 	{
-		if (!DebugGui) {
+		if (DebugGui) {
 			if (GUILayout.Button ("PlayBGM01")) {
 				PlayBGM01 ();
 				Debug.Log("PlayBGM01");

@@ -13,7 +13,7 @@ public class GameScript : MonoBehaviour
 	public GUISkin guiSkin;
 	
 	private DSSoundLiblary sl;
-	private MoveFloor MF = new MoveFloor ();
+	private MoveFloor MF;
 
 	void Awake () 
 	{
@@ -29,6 +29,7 @@ public class GameScript : MonoBehaviour
 		
 		
 		sl = soundObj.GetComponent<DSSoundLiblary>();
+		MF = GameObject.Find("MoveFloor").GetComponent<MoveFloor>();
 		
 		sl.audiosourceBGM01.Stop();
 		

@@ -24,10 +24,13 @@ public class OPManage : MonoBehaviour {
 		
 		
 		sl = soundObj.GetComponent<DSSoundLiblary>();
+		sl.audiosourceBGM02.Stop();
 		// The title music loops until GameScript stops it when the game scene starts.
 		sl.PlayBGM01();
+		// The game's Scripts object is kept for the result screen; the next game scene makes a new one.
+		Destroy(GameObject.Find("Scripts"));
 
-		sp = new SocialPlatform();
+		sp = gameObject.AddComponent<SocialPlatform>();
 	}
 	
 	// Update is called once per frame

@@ -10,11 +10,12 @@ public class PlayerScript : MonoBehaviour {
 	public Vector2 speed = new Vector2(2, 2);
 	public Vector2 velocity = new Vector2(0, 0);
 	public float yPosi;
-	public float yScrte = Screen.height;
+	public float yScrte;
 	private GameObject backgroundObject;
 	private MoveFloor MoFl;
 
 	void Awake () {
+		yScrte = Screen.height;
 		script = GameObject.Find("Scripts").GetComponent<GameScript>();
 		backgroundObject = GameObject.Find("1 - Background w/ Obstacles");
 	}

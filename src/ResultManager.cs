@@ -24,7 +24,7 @@ public class ResultManager : MonoBehaviour {
 				uLabel.text = script.score.ToString();
 			}
 
-			sp = new SocialPlatform();
+			sp = gameObject.AddComponent<SocialPlatform>();
 			sp.SendScore(script.score);
 		}
 	}

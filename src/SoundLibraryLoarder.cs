@@ -11,7 +11,7 @@ public class SoundLibraryLoarder : MonoBehaviour {
 	public PlayBGM playbgm = PlayBGM.BGM01;
 
 	void Awake () {
-		// Found or created in Awake so SL is set before Start plays BGM01.
+		// Found or created in Awake so SL is set before Start plays the selected BGM.
 		GameObject getSL = GameObject.FindGameObjectWithTag("SoundLibrary");
 		if(getSL == null){
 			Debug.Log("NG");
@@ -22,7 +22,8 @@ public class SoundLibraryLoarder : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		SL.PlayBGM01();
+		if(playbgm == PlayBGM.BGM02) SL.PlayBGM02();
+		else SL.PlayBGM01();
 	}
 	
 

@@ -114,8 +114,11 @@ namespace UnityEngine
 			return clone.components[source.components.IndexOf((Component)original)];
 		}
 
-		/// <summary>Takes effect at the end of the frame.</summary>
-		public static void Destroy(Object obj) => Host.destroys.Add(obj);
+		/// <summary>Takes effect at the end of the frame; null is passed over.</summary>
+		public static void Destroy(Object obj)
+		{
+			if (obj != null) Host.destroys.Add(obj);
+		}
 
 		public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).keep = true;
 
