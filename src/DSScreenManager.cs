@@ -62,40 +62,32 @@ public class DSScreenManager : MonoBehaviour {
 	//右上
 	void ScreenTopRight(out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.width;
 		// y is always 0 here, which is the top row in GUI coordinates. Screen and Input space put
 		// 0 at the bottom.
-		double SY = Screen.height - Screen.height;
-		O_SWidth = (int)SX;
-		O_SHight = (int)SY;
+		O_SWidth = Screen.width;
+		O_SHight = 0;
 	}
 
 	//上中央
 	void ScreenTopCenter( out int O_SWidth, out int O_SHight)
 	{
-		// Integer division happens before the conversion to double, so odd sizes round down: a
-		// width of 1081 gives 540.
-		double SX = Screen.width / 2 ;
-		double SY = Screen.height - Screen.height;
-		O_SWidth = (int)SX;
-		O_SHight = (int)SY;
+		// Integer division, so odd sizes round down: a width of 1081 gives 540.
+		O_SWidth = Screen.width / 2;
+		O_SHight = 0;
 	}
 
 	//左上
 	void ScreenTopLeft( out int O_SWidth, out int O_SHight)
 	{
-		double SX =  Screen.width - Screen.width;
-		double SY = Screen.height - Screen.height;
-		O_SWidth = (int)SX;
-		O_SHight = (int)SY;
+		O_SWidth = 0;
+		O_SHight = 0;
 	}
 
 	//右中央
 	void ScreenCenterRight(out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.height / 2;
 		O_SWidth = Screen.width ;
-		O_SHight = (int)SX;
+		O_SHight = Screen.height / 2;
 
 	}
 
@@ -103,27 +95,22 @@ public class DSScreenManager : MonoBehaviour {
 	void ScreenCenter(out int O_SWidth, out int O_SHight)
 	{
 		// Both halves use integer division: 1080×1921 gives (540, 960).
-		double SX = Screen.width / 2;
-		double SY = Screen.height / 2;
-
-		O_SWidth = (int)SX;
-		O_SHight = (int)SY;
+		O_SWidth = Screen.width / 2;
+		O_SHight = Screen.height / 2;
 	}
 
 	//左中央
 	void ScreenCenterLeft( out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.height / 2;
-		O_SWidth = Screen.width - Screen.width;
-		O_SHight = (int)SX;
+		O_SWidth = 0;
+		O_SHight = Screen.height / 2;
 
 	}
 
 	//右下
 	void ScreenBottomRight( out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.width ;
-		O_SWidth = (int)SX;
+		O_SWidth = Screen.width ;
 		O_SHight = Screen.height ;
 
 	}
@@ -131,8 +118,7 @@ public class DSScreenManager : MonoBehaviour {
 	//下中央
 	void ScreenBottomCenter( out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.width / 2;
-		O_SWidth = (int)SX;
+		O_SWidth = Screen.width / 2;
 		O_SHight = Screen.height;
 	}
 
@@ -141,8 +127,7 @@ public class DSScreenManager : MonoBehaviour {
 	//左下
 	void ScreenBottomLeft( out int O_SWidth, out int O_SHight)
 	{
-		double SX = Screen.width - Screen.width;
-		O_SWidth = (int)SX;
+		O_SWidth = 0;
 		O_SHight = Screen.height ;
 	}
 
