@@ -60,10 +60,8 @@ public class AdMob : SingletonMonoBehaviour<AdMob> {
 
 
     private void RequestBanner() {
-        string adUnitId = string.Empty;
-
         // The Android unit ID is used whatever the platform.
-        adUnitId = androidAdmobID;
+        string adUnitId = androidAdmobID;
 
         //バナーのサイズと位置を宣言
         bannerView = new BannerView(adUnitId, AdSize.Banner, (GoogleMobileAds.Api.AdPosition)position);
@@ -74,9 +72,7 @@ public class AdMob : SingletonMonoBehaviour<AdMob> {
 
 
     private void RequestInterStitial() {
-        string adUnitId = string.Empty;
-
-        adUnitId = androidInterstitialAdmobID;
+        string adUnitId = androidInterstitialAdmobID;
 
         interStitialView = new InterstitialAd(adUnitId);
         // An interstitial can be shown only once, so on close it is destroyed and a fresh one is
