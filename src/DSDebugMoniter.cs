@@ -54,7 +54,7 @@ public class DSDebugMoniter : MonoBehaviour
 			return;
 		}
 
-		if ( GUI.Button( new Rect(245,5,75,25), m_sMenuList[(int)m_iSelMenu])  )
+		if ( GUI.Button( new Rect(245,5,75,25), m_sMenuList[m_iSelMenu])  )
 		{
 			// This cycles 0 → 1 → 0. The wrap at eEnumMax means this button never reaches index 2.
 			m_iSelMenu ++;
