@@ -84,10 +84,10 @@ public class GameScript : MonoBehaviour
 		NowScore = score;
 		string strscore = score.ToString();
 		// The score is centred assuming 18 px per digit: "120" is 54 px wide, so x = width/2 − 27.
-		int scorenum = strscore.Length * 18;
+		int scoreWidth = strscore.Length * 18;
 		if (!isDead)
 		{
-			GUI.Label (new Rect(Screen.width / 2 - scorenum/2,180,500,500), strscore, guiSkin.label);
+			GUI.Label (new Rect(Screen.width / 2 - scoreWidth/2,180,500,500), strscore, guiSkin.label);
 		}
 	}
 }
