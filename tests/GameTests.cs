@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-// One short test a job, through the scenes that example/ builds. The engine's
+// One short test for each part of the game, through the scenes that example/ builds. The engine's
 // state is static, so these run one at a time, each as a new run of the app.
-public class JobTests
+public class GameTests
 {
-	public JobTests() => NewRun();
+	public GameTests() => NewRun();
 
 	static void NewRun()
 	{
